@@ -1,0 +1,1016 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using System.IO;
+using System.Data.SqlClient;
+
+namespace alllogfile
+{
+	public partial class Form1 : Form
+	{
+		/******INIT VAR*****/
+		private string date;
+		/// <summary>
+		/// True while the log reader is inside the section for the selected year. Data lines are
+		/// uploaded only then.
+		/// </summary>
+		private bool bool1 = false;
+		/// <summary>
+		/// The connection and command are replaced on every call. Each call opens and closes its
+		/// own connection.
+		/// </summary>
+		private SqlConnection con;
+		private SqlCommand command1;
+		private int rows1;
+		private bool Auto = false;
+		private string connect1 = "Data Source=sqlserver.example;User ID=db_user;password=<password>;Initial Catalog=etaltator";
+		private int indiq = 1;
+		/// <summary>
+		/// This is the fixed log path read by Run.
+		/// </summary>
+		private string @file = "C:\\Program Files\\TaltaTor\\LOG.ALL";
+		/******END VAR******/
+
+		public Form1()
+		{
+			InitializeComponent();
+		}
+
+		/*** Start Function ***/
+		//count lines in file
+		static Int64 CountLinesInFile(string f)
+		{
+			Int64 count = 0;
+			using (StreamReader r = new StreamReader(f))
+			{
+				string line;
+				while ((line = r.ReadLine()) != null)
+				{
+					count++;
+				}
+			}
+			return count;
+		}
+
+		//get date by julin
+		private string getdate(string julin)
+		{
+			int da = Convert.ToInt32(julin);
+			da++;
+			if (da <= 31)
+				date = ("01" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+			else
+			{
+				// leap year
+				if ((Convert.ToInt32(textBox2.Text.Substring(1, 4)) % 4 == 0))
+				{
+					if (((da - 31) <= 29))
+					{
+						// Day 0 after the subtraction is moved up to day 1.
+						da -= 31; if (da == 0) da++;
+						date = ("02" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 60) <= 31))
+					{
+						da -= 60; if (da == 0) da++;
+						date = ("03" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 91) < 30))
+					{
+						da -= 91; if (da == 0) da++;
+						date = ("04" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 121) < 31))
+					{
+						da -= 121; if (da == 0) da++;
+						date = ("05" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 152) < 30))
+					{
+						da -= 152; if (da == 0) da++;
+						date = ("06" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 182) < 31))
+					{
+						da -= 182; if (da == 0) da++;
+						date = ("07" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 223) < 31))
+					{
+						da -= 223; if (da == 0) da++;
+						date = ("08" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 254) < 30))
+					{
+						da -= 254; if (da == 0) da++;
+						date = ("09" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 284) < 31))
+					{
+						da -= 284; if (da == 0) da++;
+						date = ("10" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 315) < 30))
+					{
+						da -= 315; if (da == 0) da++;
+						date = ("11" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 345) < 31))
+					{
+						da -= 345; if (da == 0) da++;
+						date = ("12" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+				}
+				//end leap year
+				else
+				{
+					if ((da - 31) <= 28)
+					{
+						da -= 31; if (da == 0) da++;
+						date = ("02" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 59) <= 31))
+					{
+						da -= 59; if (da == 0) da++;
+						date = ("03" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 90) < 30))
+					{
+						da -= 90; if (da == 0) da++;
+						date = ("04" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 120) < 31))
+					{
+						da -= 120; if (da == 0) da++;
+						date = ("05" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 151) < 30))
+					{
+						da -= 151; if (da == 0) da++;
+						date = ("06" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 181) < 31))
+					{
+						da -= 181; if (da == 0) da++;
+						date = ("07" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 222) < 31))
+					{
+						da -= 223; if (da == 0) da++;
+						date = ("08" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 253) < 30))
+					{
+						da -= 253; if (da == 0) da++;
+						date = ("09" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 283) < 31))
+					{
+						da -= 283; if (da == 0) da++;
+						date = ("10" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 314) < 30))
+					{
+						da -= 314; if (da == 0) da++;
+						date = ("11" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+					else if (((da - 344) < 31))
+					{
+						da -= 344; if (da == 0) da++;
+						date = ("12" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
+					}
+				}
+			}
+			// When no branch matches, the value left in the field by the previous call is
+			// returned, or null before any call.
+			return date;
+		}
+
+		/// <summary>
+		/// A data line needs at least three tab-separated fields: the day-of-year offset, text
+		/// appended after the date's trailing space, and the count. Fewer fields throw
+		/// IndexOutOfRangeException.
+		/// </summary>
+		private void get_traffic(string traffic)
+		{
+			string trafline = traffic;
+			string[] split = trafline.Split(new Char[] { '\t' });
+			// The built date string is parsed later with Convert.ToDateTime under the current
+			// culture.
+			conetct_databd(connect1, dl.Text, sh.Text, getdate(split[0]) + split[1], dateTimePicker1.Text, split[2]);
+		}
+
+		private void Delete_databd(string connect, string dealer_id, string showroom_id, string date, string dateend)
+		{
+			con = new SqlConnection(connect);
+			command1 = new SqlCommand("delete_trafic_auto", con);
+			command1.CommandType = CommandType.StoredProcedure;
+			command1.Parameters.Add("@dealer_id", SqlDbType.Int).Value = Convert.ToInt32(dealer_id);
+			command1.Parameters.Add("@showroom_id", SqlDbType.Int).Value = Convert.ToInt32(showroom_id);
+			command1.Parameters.Add("@StartDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(date);
+			command1.Parameters.Add("@EndDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(dateend);
+			// The delete gets a longer timeout than a single upload (180 s against 100 s).
+			command1.CommandTimeout = 180;
+			con.Open();
+			// There is no try block here, so a connection or procedure error propagates out of the
+			// click handler that called this.
+			int rows = command1.ExecuteNonQuery();
+			con.Close();
+			//if success
+			if (rows == -1)
+			{
+				textBox3.Text = textBox3.Text + "Create new user SUCCESS! \r\n";
+			}
+			//if not success
+			else
+			{
+				textBox3.Text = textBox3.Text + "Create new user FAILED! \r\n";
+			}
+		}
+
+		private void conetct_databd(string connect, string dealer_id, string showroom_id, string date, string datend, string value)
+		{
+			int rows;
+			// Only entries between the first picker's date and the second picker's date, both
+			// inclusive, are uploaded. Anything else is skipped without a message.
+			if ((Convert.ToDateTime(date) >= Convert.ToDateTime(datend)))
+			{
+				if ((Convert.ToDateTime(date) <= Convert.ToDateTime(dateTimePicker2.Text)))
+				{
+					con = new SqlConnection(connect);
+					//setup store procedure
+					command1 = new SqlCommand("update_traffic1_auto", con);
+					command1.CommandType = CommandType.StoredProcedure;
+					//add parameter
+					command1.Parameters.Add("@dealer_id", SqlDbType.Int).Value = Convert.ToInt32(dealer_id);
+					command1.Parameters.Add("@showroom_id", SqlDbType.Int).Value = Convert.ToInt32(showroom_id);
+					command1.Parameters.Add("@StartDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(date);
+					command1.Parameters.Add("@count", SqlDbType.Int).Value = Convert.ToInt32(value);
+					// indiq holds 1 or 2, set by the last 'a' or 'b' line seen in the active
+					// section.
+					command1.Parameters.Add("@indiq", SqlDbType.Int).Value = Convert.ToInt32(indiq);
+					command1.CommandTimeout = 100;
+					// Any exception from opening or executing leads to a busy wait and a retry of
+					// the same command. The loop ends only after one call completes.
+					while (true)
+					{
+						try
+						{
+							//connect DB for insert
+							con.Open();
+							rows = command1.ExecuteNonQuery();
+							con.Close();
+						}
+						catch (Exception)
+						{
+							Sleep(100000);
+							continue;
+						}
+						break;
+					}
+					//if insert success
+					if (rows == -1)
+					{
+						textBox3.Text = textBox3.Text + "Create new user SUCCESS! \r\n";
+					}
+					//if not success
+					else
+					{
+						textBox3.Text = textBox3.Text + "Create new user FAILED! \r\n";
+					}
+					// A fixed busy wait after every upload, so one log line costs at least this
+					// spin.
+					Sleep(10000);
+				}
+			}
+		}
+
+		/*** End function ***/
+		#region button
+		private void Form1_Load(object sender, EventArgs e)
+		{
+			// Dealer and showroom ids from the [Showroom Details] section replace the designer
+			// defaults on every start.
+			IniFile ini = new IniFile("C:\\Program Files\\TaltaTor\\showroom.ini");
+			dl.Text = ini.GetSetting("Showroom Details", "Dealer");
+			sh.Text = ini.GetSetting("Showroom Details", "Showroom");
+			if (Auto)
+			{
+				TextReader tr = new StreamReader(@file);
+				Int64 linecount = CountLinesInFile(@file);
+				string tmpnam = " ";
+				for (Int64 i = 1; i < linecount; i++)
+				{
+					string line = tr.ReadLine();
+					if (line != "" & line.Length > 4)
+					{
+						switch (line[0])
+						{
+							case '0':
+							case '1':
+							case '2':
+							case '3':
+							case '4':
+							case '5':
+							case '6':
+							case '7':
+							case '8':
+							case '9':
+								// The same section and data-line rules as Run, written as one
+								// condition.
+								if (line[4] != ':' && line[10] != 'E'
+									&& ((line[11] == '9') | (line[12] == '9'))
+									&& line.Substring(10, 3) != "255"
+									&& bool1)
+								{
+									get_traffic(line);
+								}
+								break;
+							default:
+								if (line[0] != 'a' && line[0] != 'b' && line[0] != 'c'
+									&& line.Length > 4 && line[5] == ':'
+									&& line.Substring(0, 5) != tmpnam)
+								{
+									if (line.Substring(0, 5) == textBox2.Text)
+									{
+										bool1 = true;
+										tmpnam = line.Substring(0, 5);
+										textBox3.Text += line + "\r\n";
+									}
+									else
+									{
+										bool1 = false;
+									}
+								}
+								break;
+						}
+					}
+				}
+				tr.Close();
+			}
+		}
+
+		/// <summary>
+		/// This runs the same delete-then-upload sequence as Run, on a file the user chooses.
+		/// Unlike Run, data lines are not checked for a minimum length of 13.
+		/// </summary>
+		private void button1_Click(object sender, EventArgs e)
+		{
+			openFileDialog1.Filter = "Rich Text Files (*.all)|*.ALL|All files (*.*)|*.*";
+			openFileDialog1.CheckFileExists = true;
+			openFileDialog1.InitialDirectory = Application.StartupPath;
+
+			if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+
+				TextReader tr = new StreamReader(openFileDialog1.FileName);
+				Int64 linecount = CountLinesInFile(openFileDialog1.FileName);
+				string tmpnam = " ";
+				// The range is deleted before the first line is read.
+				button2_Click(sender, e);
+				for (Int64 i = 1; i < linecount; i++)
+				{
+					string test = tr.ReadLine();
+					if (test != "" & test.Length > 4)
+					{
+						switch (test[0])
+						{
+							case '0':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '1':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '2':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+												}
+											}
+
+										}
+									}
+								}
+								break;
+							case '3':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '4':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '5':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '6':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '7':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '8':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '9':
+								if (test[4] != ':')
+								{
+									if (test.Substring(10, 3) != "000")
+									{
+										if (test[10] != 'E')
+										{
+											if (test.Substring(10, 3) != "999")
+											{
+												if (test.Substring(10, 3) != "255")
+												{
+													if (bool1)
+													{
+														get_traffic(test);
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							default: // the first part
+								{
+									if ((test[0] != 'a') & (test[0] != 'b') & (test[0] != 'c'))
+									{
+										if (test.Length > 4)
+										{
+											if (test[5] == ':')
+											{
+												if (test.Substring(0, 5) != tmpnam)
+												{
+													if ((test.Substring(0, 5) == textBox2.Text))
+													{
+														bool1 = true;
+														this.Visible = false;
+														tmpnam = test.Substring(0, 5);
+														textBox3.Text += test + "\r\n";
+													}
+													else
+													{
+														bool1 = false;
+													}
+												}
+											}
+										}
+									}
+									if (bool1)
+									{ //check number of the user
+										if (test[0] == 'a')
+											indiq = 1;
+										if (test[0] == 'b')
+											indiq = 2;
+
+									}
+
+								}
+								break;
+						}
+					}
+				}
+				tr.Close();
+				// The application closes after one pass. Cancelling the dialog leaves everything
+				// untouched.
+				Application.Exit();
+			}
+		}
+		#endregion
+
+		private void button2_Click(object sender, EventArgs e)
+		{
+			Delete_databd(connect1, dl.Text, sh.Text, dateTimePicker2.Text, dateTimePicker1.Text);
+		}
+
+		/// <summary>
+		/// Clears the selected date range in the database first, then re-uploads it from the log.
+		/// Reversing the order would delete the rows just uploaded.
+		/// </summary>
+		private void button3_Click(object sender, EventArgs e)
+		{
+			if (File.Exists(@file))
+			{
+				button2_Click(sender, e);
+				Sleep(1000);
+				TextReader tr = new StreamReader(@file);
+				Int64 linecount = CountLinesInFile(@file);
+				string tmpnam = " ";
+				// The bar's range is one step per thousand lines, but it advances one step per
+				// line and wraps to 0 at the maximum. With 5,500 lines the maximum is 5 and it
+				// cycles every 5 lines. Below 2,000 lines it never moves.
+				int max1 = Convert.ToInt32((linecount / 1000));
+				progressBar1.Maximum = Convert.ToInt32(max1);
+				progressBar1.Minimum = 0;
+				// The loop runs linecount - 1 times, so the file's final line is never read. A
+				// file of zero or one lines processes nothing.
+				for (Int64 i = 1; i < linecount; i++)
+				{
+					string test = tr.ReadLine();
+					if (progressBar1.Value >= max1)
+						progressBar1.Value = 0;
+					if (progressBar1.Maximum > 1)
+						progressBar1.Value += 1;
+					if (test != "" & test.Length > 4)
+					{
+						switch (test[0])
+						{
+							case '0':
+								if (test[4] != ':')
+								{
+									// Characters 10 to 12 are read below, so shorter data lines
+									// are passed over here.
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '1':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '2':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '3':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '4':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '5':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '6':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '7':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '8':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							case '9':
+								if (test[4] != ':')
+								{
+									if (test.Length > 12)
+									{
+										if (test.Substring(10, 3) != "000")
+										{
+											if (test[10] != 'E')
+											{
+												if (test.Substring(10, 3) != "999")
+												{
+													if (test.Substring(10, 3) != "255")
+													{
+														if (bool1)
+														{
+															get_traffic(test);
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+								break;
+							default: // the first part
+								{
+									// A header line starts with neither a digit nor 'a', 'b' or
+									// 'c' and has ':' at index 5. Its first five characters name a
+									// section.
+									if ((test[0] != 'a') & (test[0] != 'b') & (test[0] != 'c'))
+									{
+										if (test.Length > 4)
+										{
+											if (test[5] == ':')
+											{
+												// A header equal to the last matched one is ignored,
+												// so the section stays active.
+												if (test.Substring(0, 5) != tmpnam)
+												{
+													// Uploads are enabled only inside the section whose
+													// name equals textBox2. Any other header switches
+													// them off until a matching one appears.
+													if ((test.Substring(0, 5) == textBox2.Text))
+													{
+														bool1 = true;
+														tmpnam = test.Substring(0, 5);
+														this.Visible = false;
+														Form f = new Form2();
+														f.Show();
+														textBox3.Text += test + "\r\n";
+													}
+													else
+													{
+														bool1 = false;
+													}
+												}
+											}
+										}
+									}
+								}
+								// This check runs for every non-digit line while a section is
+								// active, whether or not the line was a header.
+								if (bool1)
+								{ //check number of the user
+									if (test[0] == 'a')
+										indiq = 1;
+									if (test[0] == 'b')
+										indiq = 2;
+									// Every hundredth line in an active section adds an extra busy
+									// wait.
+									if (i % 100 == 0)
+										Sleep(10000);
+								}
+								break;
+						}
+					}
+				}
+				tr.Close();
+				this.Visible = true;
+				Application.Exit();
+			}
+			else
+			{
+				this.Visible = true;
+				button1_Click(sender, e);
+
+			}
+		}
+		#region run min func
+		/// <summary>
+		/// A CPU-bound wait of max*max + max empty iterations, not a timed delay. Sleep(10000) runs
+		/// 100,010,000 iterations and Sleep(100000) runs 10,000,100,000. It blocks the UI thread,
+		/// so the form does not repaint meanwhile.
+		/// </summary>
+		void Sleep(int max)
+		{
+			for (int x = 0; x < max; x++)
+				for (int d = 0; d < max; d++)
+				{ }
+			for (int y = 0; y < max; y++)
+			{ }
+		}
+
+		#endregion
+
+		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			textBox2.Text = comboBox1.Text;
+			// This keeps the end date's month and day and moves it into the selected year. The
+			// string is built month/day/year and parsed with the current culture.
+			dateTimePicker1.Value = Convert.ToDateTime(dateTimePicker1.Value.Date.Month.ToString() + "/" + dateTimePicker1.Value.Date.Day.ToString() + "/" + textBox2.Text.Substring(1, 4));
+		}
+
+		private void dateTimePicker2_ValueChanged(object sender, EventArgs e)
+		{
+			textBox2.Text = "D" + dateTimePicker2.Value.Date.Year.ToString();
+			// For example, picking 2010-03-01 with an end date of 5/14/2009 sets textBox2 to
+			// "D2010" and the end date to 5/14/2010. An end date of February 29 moved into a year
+			// that is not a leap year fails to parse and throws.
+			dateTimePicker1.Value = Convert.ToDateTime(dateTimePicker1.Value.Date.Month.ToString() + "/" + dateTimePicker1.Value.Date.Day.ToString() + "/" + textBox2.Text.Substring(1, 4));
+		}
+
+	}
+}
