@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using System.Data.SqlClient;
+using System.Configuration;
 
 namespace alllogfile
 {
@@ -23,7 +24,7 @@ namespace alllogfile
 		private SqlCommand command1;
 		private int rows1;
 		private bool Auto = false;
-		private string connect1 = "Data Source=sqlserver.example;User ID=db_user;password=<password>;Initial Catalog=etaltator";
+		private string connect1 = ConfigurationManager.ConnectionStrings["etaltator"].ConnectionString;
 		private int indiq = 1;
 		/// <summary>
 		/// This is the fixed log path read by Run.
