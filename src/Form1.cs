@@ -76,49 +76,49 @@ namespace alllogfile
 						da -= 60; if (da == 0) da++;
 						date = ("03" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 91) < 30))
+					else if (((da - 91) <= 30))
 					{
 						da -= 91; if (da == 0) da++;
 						date = ("04" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 121) < 31))
+					else if (((da - 121) <= 31))
 					{
 						da -= 121; if (da == 0) da++;
 						date = ("05" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 152) < 30))
+					else if (((da - 152) <= 30))
 					{
 						da -= 152; if (da == 0) da++;
 						date = ("06" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 182) < 31))
+					else if (((da - 182) <= 31))
 					{
 						da -= 182; if (da == 0) da++;
 						date = ("07" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 223) < 31))
+					else if (((da - 213) <= 31))
 					{
-						da -= 223; if (da == 0) da++;
+						da -= 213; if (da == 0) da++;
 						date = ("08" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 254) < 30))
+					else if (((da - 244) <= 30))
 					{
-						da -= 254; if (da == 0) da++;
+						da -= 244; if (da == 0) da++;
 						date = ("09" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 284) < 31))
+					else if (((da - 274) <= 31))
 					{
-						da -= 284; if (da == 0) da++;
+						da -= 274; if (da == 0) da++;
 						date = ("10" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 315) < 30))
+					else if (((da - 305) <= 30))
 					{
-						da -= 315; if (da == 0) da++;
+						da -= 305; if (da == 0) da++;
 						date = ("11" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 345) < 31))
+					else if (((da - 335) <= 31))
 					{
-						da -= 345; if (da == 0) da++;
+						da -= 335; if (da == 0) da++;
 						date = ("12" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
 				}
@@ -135,49 +135,49 @@ namespace alllogfile
 						da -= 59; if (da == 0) da++;
 						date = ("03" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 90) < 30))
+					else if (((da - 90) <= 30))
 					{
 						da -= 90; if (da == 0) da++;
 						date = ("04" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 120) < 31))
+					else if (((da - 120) <= 31))
 					{
 						da -= 120; if (da == 0) da++;
 						date = ("05" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 151) < 30))
+					else if (((da - 151) <= 30))
 					{
 						da -= 151; if (da == 0) da++;
 						date = ("06" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 181) < 31))
+					else if (((da - 181) <= 31))
 					{
 						da -= 181; if (da == 0) da++;
 						date = ("07" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 222) < 31))
+					else if (((da - 212) <= 31))
 					{
-						da -= 223; if (da == 0) da++;
+						da -= 212; if (da == 0) da++;
 						date = ("08" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 253) < 30))
+					else if (((da - 243) <= 30))
 					{
-						da -= 253; if (da == 0) da++;
+						da -= 243; if (da == 0) da++;
 						date = ("09" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 283) < 31))
+					else if (((da - 273) <= 31))
 					{
-						da -= 283; if (da == 0) da++;
+						da -= 273; if (da == 0) da++;
 						date = ("10" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 314) < 30))
+					else if (((da - 304) <= 30))
 					{
-						da -= 314; if (da == 0) da++;
+						da -= 304; if (da == 0) da++;
 						date = ("11" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
-					else if (((da - 344) < 31))
+					else if (((da - 334) <= 31))
 					{
-						da -= 344; if (da == 0) da++;
+						da -= 334; if (da == 0) da++;
 						date = ("12" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
 					}
 				}
@@ -232,11 +232,11 @@ namespace alllogfile
 		private void conetct_databd(string connect, string dealer_id, string showroom_id, string date, string datend, string value)
 		{
 			int rows;
-			// Only entries between the first picker's date and the second picker's date, both
+			// Only entries from the start date (dateTimePicker2) through the End Date, both
 			// inclusive, are uploaded. Anything else is skipped without a message.
-			if ((Convert.ToDateTime(date) >= Convert.ToDateTime(datend)))
+			if ((Convert.ToDateTime(date) >= Convert.ToDateTime(dateTimePicker2.Text)))
 			{
-				if ((Convert.ToDateTime(date) <= Convert.ToDateTime(dateTimePicker2.Text)))
+				if ((Convert.ToDateTime(date) <= Convert.ToDateTime(datend)))
 				{
 					con = new SqlConnection(connect);
 					//setup store procedure
@@ -300,7 +300,7 @@ namespace alllogfile
 				TextReader tr = new StreamReader(@file);
 				Int64 linecount = CountLinesInFile(@file);
 				string tmpnam = " ";
-				for (Int64 i = 1; i < linecount; i++)
+				for (Int64 i = 1; i <= linecount; i++)
 				{
 					string line = tr.ReadLine();
 					if (line != "" & line.Length > 4)
@@ -329,7 +329,7 @@ namespace alllogfile
 								break;
 							default:
 								if (line[0] != 'a' && line[0] != 'b' && line[0] != 'c'
-									&& line.Length > 4 && line[5] == ':'
+									&& line.Length > 5 && line[5] == ':'
 									&& line.Substring(0, 5) != tmpnam)
 								{
 									if (line.Substring(0, 5) == textBox2.Text)
@@ -353,7 +353,6 @@ namespace alllogfile
 
 		/// <summary>
 		/// This runs the same delete-then-upload sequence as Run, on a file the user chooses.
-		/// Unlike Run, data lines are not checked for a minimum length of 13.
 		/// </summary>
 		private void button1_Click(object sender, EventArgs e)
 		{
@@ -369,7 +368,7 @@ namespace alllogfile
 				string tmpnam = " ";
 				// The range is deleted before the first line is read.
 				button2_Click(sender, e);
-				for (Int64 i = 1; i < linecount; i++)
+				for (Int64 i = 1; i <= linecount; i++)
 				{
 					string test = tr.ReadLine();
 					if (test != "" & test.Length > 4)
@@ -377,7 +376,7 @@ namespace alllogfile
 						switch (test[0])
 						{
 							case '0':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -399,7 +398,7 @@ namespace alllogfile
 								}
 								break;
 							case '1':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -421,7 +420,7 @@ namespace alllogfile
 								}
 								break;
 							case '2':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -443,7 +442,7 @@ namespace alllogfile
 								}
 								break;
 							case '3':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -464,7 +463,7 @@ namespace alllogfile
 								}
 								break;
 							case '4':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -485,7 +484,7 @@ namespace alllogfile
 								}
 								break;
 							case '5':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -506,7 +505,7 @@ namespace alllogfile
 								}
 								break;
 							case '6':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -527,7 +526,7 @@ namespace alllogfile
 								}
 								break;
 							case '7':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -548,7 +547,7 @@ namespace alllogfile
 								}
 								break;
 							case '8':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -569,7 +568,7 @@ namespace alllogfile
 								}
 								break;
 							case '9':
-								if (test[4] != ':')
+								if (test[4] != ':' && test.Length > 12)
 								{
 									if (test.Substring(10, 3) != "000")
 									{
@@ -593,7 +592,7 @@ namespace alllogfile
 								{
 									if ((test[0] != 'a') & (test[0] != 'b') & (test[0] != 'c'))
 									{
-										if (test.Length > 4)
+										if (test.Length > 5)
 										{
 											if (test[5] == ':')
 											{
@@ -654,20 +653,17 @@ namespace alllogfile
 				TextReader tr = new StreamReader(@file);
 				Int64 linecount = CountLinesInFile(@file);
 				string tmpnam = " ";
-				// The bar's range is one step per thousand lines, but it advances one step per
-				// line and wraps to 0 at the maximum. With 5,500 lines the maximum is 5 and it
-				// cycles every 5 lines. Below 2,000 lines it never moves.
+				// The bar's range is one step per thousand lines, and it advances one step every
+				// thousand lines.
 				int max1 = Convert.ToInt32((linecount / 1000));
 				progressBar1.Maximum = Convert.ToInt32(max1);
 				progressBar1.Minimum = 0;
-				// The loop runs linecount - 1 times, so the file's final line is never read. A
-				// file of zero or one lines processes nothing.
-				for (Int64 i = 1; i < linecount; i++)
+				for (Int64 i = 1; i <= linecount; i++)
 				{
 					string test = tr.ReadLine();
 					if (progressBar1.Value >= max1)
 						progressBar1.Value = 0;
-					if (progressBar1.Maximum > 1)
+					if (i % 1000 == 0)
 						progressBar1.Value += 1;
 					if (test != "" & test.Length > 4)
 					{
@@ -922,7 +918,7 @@ namespace alllogfile
 									// section.
 									if ((test[0] != 'a') & (test[0] != 'b') & (test[0] != 'c'))
 									{
-										if (test.Length > 4)
+										if (test.Length > 5)
 										{
 											if (test[5] == ':')
 											{
@@ -996,7 +992,7 @@ namespace alllogfile
 
 		#endregion
 
-		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+			private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			textBox2.Text = comboBox1.Text;
 			// This keeps the end date's month and day and moves it into the selected year. The
