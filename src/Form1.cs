@@ -23,7 +23,7 @@ namespace alllogfile
 		private SqlConnection con;
 		private SqlCommand command1;
 		private int rows1;
-		private bool Auto = false;
+		internal bool Auto = false;
 		private string connect1 = ConfigurationManager.ConnectionStrings["etaltator"].ConnectionString;
 		private int indiq = 1;
 		/// <summary>
@@ -319,8 +319,9 @@ namespace alllogfile
 							case '9':
 								// The same section and data-line rules as Run, written as one
 								// condition.
-								if (line[4] != ':' && line[10] != 'E'
-									&& ((line[11] == '9') | (line[12] == '9'))
+								if (line[4] != ':' && line.Length > 12
+									&& line.Substring(10, 3) != "000" && line[10] != 'E'
+									&& line.Substring(10, 3) != "999"
 									&& line.Substring(10, 3) != "255"
 									&& bool1)
 								{
@@ -992,12 +993,12 @@ namespace alllogfile
 
 		#endregion
 
-			private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			textBox2.Text = comboBox1.Text;
-			// This keeps the end date's month and day and moves it into the selected year. The
-			// string is built month/day/year and parsed with the current culture.
-			dateTimePicker1.Value = Convert.ToDateTime(dateTimePicker1.Value.Date.Month.ToString() + "/" + dateTimePicker1.Value.Date.Day.ToString() + "/" + textBox2.Text.Substring(1, 4));
+			// This keeps the end date's month and day and moves it into the selected year
+			// (February 29 becomes February 28 in a common year).
+			dateTimePicker1.Value = dateTimePicker1.Value.Date.AddYears(Convert.ToInt32(textBox2.Text.Substring(1, 4)) - dateTimePicker1.Value.Year);
 		}
 
 		private void dateTimePicker2_ValueChanged(object sender, EventArgs e)
@@ -1005,8 +1006,8 @@ namespace alllogfile
 			textBox2.Text = "D" + dateTimePicker2.Value.Date.Year.ToString();
 			// For example, picking 2010-03-01 with an end date of 5/14/2009 sets textBox2 to
 			// "D2010" and the end date to 5/14/2010. An end date of February 29 moved into a year
-			// that is not a leap year fails to parse and throws.
-			dateTimePicker1.Value = Convert.ToDateTime(dateTimePicker1.Value.Date.Month.ToString() + "/" + dateTimePicker1.Value.Date.Day.ToString() + "/" + textBox2.Text.Substring(1, 4));
+			// that is not a leap year becomes February 28.
+			dateTimePicker1.Value = dateTimePicker1.Value.Date.AddYears(dateTimePicker2.Value.Year - dateTimePicker1.Value.Year);
 		}
 
 	}

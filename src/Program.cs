@@ -14,7 +14,8 @@ namespace alllogfile
 			// Visual styles must be enabled before the first form and its controls are created.
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.Run(new Form1());
+			// Starting with the argument /auto uploads the log at load.
+			Application.Run(new Form1() { Auto = Array.IndexOf(args, "/auto") >= 0 });
 		}
 	}
 }
