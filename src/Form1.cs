@@ -662,8 +662,6 @@ namespace alllogfile
 				for (Int64 i = 1; i <= linecount; i++)
 				{
 					string test = tr.ReadLine();
-					if (progressBar1.Value >= max1)
-						progressBar1.Value = 0;
 					if (i % 1000 == 0)
 						progressBar1.Value += 1;
 					if (test != "" & test.Length > 4)
