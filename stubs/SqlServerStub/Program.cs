@@ -76,7 +76,7 @@ namespace SqlServerStub
 						else if (type == 0x03)
 							Send(stream, Rpc(message));
 						else
-							Send(stream, Error("Only stored procedure calls (RPC) are served here.", 0));
+							Send(stream, Error("Only stored procedure calls (RPC) are served here.", 0xFD));
 					}
 				}
 			}
@@ -177,6 +177,7 @@ namespace SqlServerStub
 			w.Write(0L);
 		}
 
+		// ERROR (severity 16), then DONE or DONEPROC with the error bit.
 		private static byte[] Error(string text, byte token)
 		{
 			Console.WriteLine("error: " + text);
@@ -193,7 +194,7 @@ namespace SqlServerStub
 			WriteBVarchar(w, server);
 			w.Write((byte)0);
 			w.Write(1);
-			WriteDone(w, token == 0 ? (byte)0xFD : token, 2);
+			WriteDone(w, token, 2);
 			return reply.ToArray();
 		}
 
