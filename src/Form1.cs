@@ -251,8 +251,10 @@ namespace alllogfile
 					// section.
 					command1.Parameters.Add("@indiq", SqlDbType.Int).Value = Convert.ToInt32(indiq);
 					command1.CommandTimeout = 100;
-					// Any exception from opening or executing leads to a busy wait and a retry of
-					// the same command. The loop ends only after one call completes.
+					// A failed call closes the connection and, after a busy wait, is tried again,
+					// unless the server rejected the call itself (severity 16 or lower, such as a
+					// missing procedure or a bad parameter): that error comes back on every retry,
+					// so it is thrown. A timeout, a deadlock or a lost connection is retried.
 					while (true)
 					{
 						try
@@ -262,8 +264,11 @@ namespace alllogfile
 							rows = command1.ExecuteNonQuery();
 							con.Close();
 						}
-						catch (Exception)
+						catch (Exception ex)
 						{
+							con.Close();
+							if (ex is SqlException sql && sql.Class <= 16 && sql.Number != -2 && sql.Number != 1205)
+								throw;
 							Sleep(100000);
 							continue;
 						}

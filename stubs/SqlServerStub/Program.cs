@@ -30,6 +30,8 @@ namespace SqlServerStub
 	{
 		/// <summary>The traffic table. Lock it while reading.</summary>
 		public readonly List<TrafficRow> Rows = new List<TrafficRow>();
+		/// <summary>The stored procedures this database holds. Lock Rows while changing it.</summary>
+		public readonly HashSet<string> Procedures = new HashSet<string> { "update_traffic1_auto", "delete_trafic_auto" };
 		private readonly TcpListener listener;
 
 		public TdsServer(int port)
@@ -243,12 +245,12 @@ namespace SqlServerStub
 
 		private void Call(string proc, Dictionary<string, object> args)
 		{
-			if (proc != "update_traffic1_auto" && proc != "delete_trafic_auto")
-				throw new KeyNotFoundException("Could not find stored procedure '" + proc + "'.");
-			int dealer = (int)args["@dealer_id"], showroom = (int)args["@showroom_id"];
-			DateTime start = (DateTime)args["@StartDATE"];
 			lock (Rows)
 			{
+				if (!Procedures.Contains(proc))
+					throw new KeyNotFoundException("Could not find stored procedure '" + proc + "'.");
+				int dealer = (int)args["@dealer_id"], showroom = (int)args["@showroom_id"];
+				DateTime start = (DateTime)args["@StartDATE"];
 				if (proc == "update_traffic1_auto")
 				{
 					TrafficRow row = new TrafficRow { Dealer = dealer, Showroom = showroom, Date = start, Count = (int)args["@count"], Indiq = (int)args["@indiq"] };

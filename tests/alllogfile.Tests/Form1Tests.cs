@@ -135,6 +135,21 @@ namespace alllogfile.Tests
 				Row("2009-02-10 12:00:00", 2, 16), Row("2009-02-20 08:00:00", 2, 15));
 		}
 
+		[Fact]
+		public void RunThrowsACallTheServerRejectsInsteadOfRetryingIt()
+		{
+			File.WriteAllText(Log, "D2009:\r\n040\t08:00\t012\r\n");
+			lock (Server.Rows)
+				Server.Procedures.Remove("update_traffic1_auto");
+			// A retried call would succeed once the procedure is back.
+			Thread restore = new Thread(() => { Thread.Sleep(2000); lock (Server.Rows) Server.Procedures.Add("update_traffic1_auto"); });
+			restore.Start();
+			Form1 form = Open();
+			Assert.Throws<SqlException>(() => Get<Button>(form, "button3").PerformClick());
+			restore.Join();
+			AssertRows();
+		}
+
 		[Theory]
 		[InlineData(2008, "120", "215", "365")]
 		[InlineData(2009, "119", "214", "364")]
