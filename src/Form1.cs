@@ -213,10 +213,17 @@ namespace alllogfile
 			// The delete gets a longer timeout than a single upload (180 s against 100 s).
 			command1.CommandTimeout = 180;
 			con.Open();
-			// There is no try block here, so a connection or procedure error propagates out of the
-			// click handler that called this.
-			int rows = command1.ExecuteNonQuery();
-			con.Close();
+			// A connection or procedure error propagates out of the click handler that called
+			// this, after the connection is closed.
+			int rows;
+			try
+			{
+				rows = command1.ExecuteNonQuery();
+			}
+			finally
+			{
+				con.Close();
+			}
 			//if success
 			if (rows == -1)
 			{
