@@ -312,6 +312,8 @@ namespace alllogfile
 				TextReader tr = new StreamReader(@file);
 				Int64 linecount = CountLinesInFile(@file);
 				string tmpnam = " ";
+				// The reader is closed when the loop ends, or when a line's upload throws.
+				using (tr)
 				for (Int64 i = 1; i <= linecount; i++)
 				{
 					string line = tr.ReadLine();
@@ -360,7 +362,6 @@ namespace alllogfile
 						}
 					}
 				}
-				tr.Close();
 			}
 		}
 
@@ -381,6 +382,8 @@ namespace alllogfile
 				string tmpnam = " ";
 				// The range is deleted before the first line is read.
 				button2_Click(sender, e);
+				// The reader is closed when the loop ends, or when a line's upload throws.
+				using (tr)
 				for (Int64 i = 1; i <= linecount; i++)
 				{
 					string test = tr.ReadLine();
@@ -640,7 +643,6 @@ namespace alllogfile
 						}
 					}
 				}
-				tr.Close();
 				// The application closes after one pass. Cancelling the dialog leaves everything
 				// untouched.
 				Application.Exit();
@@ -671,6 +673,8 @@ namespace alllogfile
 				int max1 = Convert.ToInt32((linecount / 1000));
 				progressBar1.Maximum = Convert.ToInt32(max1);
 				progressBar1.Minimum = 0;
+				// The reader is closed when the loop ends, or when a line's upload throws.
+				using (tr)
 				for (Int64 i = 1; i <= linecount; i++)
 				{
 					string test = tr.ReadLine();
@@ -975,7 +979,6 @@ namespace alllogfile
 						}
 					}
 				}
-				tr.Close();
 				this.Visible = true;
 				Application.Exit();
 			}
