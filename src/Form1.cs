@@ -198,7 +198,7 @@ namespace alllogfile
 			string[] split = trafline.Split(new Char[] { '\t' });
 			// The built date string is parsed later with Convert.ToDateTime under the current
 			// culture.
-			conetct_databd(connect1, dl.Text, sh.Text, getdate(split[0]) + split[1], dateTimePicker1.Text, split[2]);
+			Update_databd(connect1, dl.Text, sh.Text, getdate(split[0]) + split[1], dateTimePicker1.Text, split[2]);
 		}
 
 		private void Delete_databd(string connect, string dealer_id, string showroom_id, string date, string dateend)
@@ -236,14 +236,14 @@ namespace alllogfile
 			}
 		}
 
-		private void conetct_databd(string connect, string dealer_id, string showroom_id, string date, string datend, string value)
+		private void Update_databd(string connect, string dealer_id, string showroom_id, string date, string dateend, string value)
 		{
 			int rows;
 			// Only entries from the start date (dateTimePicker2) through the End Date, both
 			// inclusive, are uploaded. Anything else is skipped without a message.
 			if ((Convert.ToDateTime(date) >= Convert.ToDateTime(dateTimePicker2.Text)))
 			{
-				if ((Convert.ToDateTime(date) <= Convert.ToDateTime(datend)))
+				if ((Convert.ToDateTime(date) <= Convert.ToDateTime(dateend)))
 				{
 					con = new SqlConnection(connect);
 					//setup store procedure
