@@ -15,7 +15,7 @@ namespace alllogfile
 		/// True while the log reader is inside the section for the selected year. Data lines are
 		/// uploaded only then.
 		/// </summary>
-		private bool bool1 = false;
+		private bool inSection = false;
 		/// <summary>
 		/// The connection and command are replaced on every call. Each call opens and closes its
 		/// own connection.
@@ -311,7 +311,7 @@ namespace alllogfile
 			{
 				TextReader tr = new StreamReader(@file);
 				Int64 linecount = CountLinesInFile(@file);
-				string tmpnam = " ";
+				string lastSection = " ";
 				// The reader is closed when the loop ends, or when a line's upload throws.
 				using (tr)
 				for (Int64 i = 1; i <= linecount; i++)
@@ -337,7 +337,7 @@ namespace alllogfile
 									&& line.Substring(10, 3) != "000" && line[10] != 'E'
 									&& line.Substring(10, 3) != "999"
 									&& line.Substring(10, 3) != "255"
-									&& bool1)
+									&& inSection)
 								{
 									get_traffic(line);
 								}
@@ -345,17 +345,17 @@ namespace alllogfile
 							default:
 								if (line[0] != 'a' && line[0] != 'b' && line[0] != 'c'
 									&& line.Length > 5 && line[5] == ':'
-									&& line.Substring(0, 5) != tmpnam)
+									&& line.Substring(0, 5) != lastSection)
 								{
 									if (line.Substring(0, 5) == textBox2.Text)
 									{
-										bool1 = true;
-										tmpnam = line.Substring(0, 5);
+										inSection = true;
+										lastSection = line.Substring(0, 5);
 										textBox3.Text += line + "\r\n";
 									}
 									else
 									{
-										bool1 = false;
+										inSection = false;
 									}
 								}
 								break;
@@ -379,32 +379,32 @@ namespace alllogfile
 
 				TextReader tr = new StreamReader(openFileDialog1.FileName);
 				Int64 linecount = CountLinesInFile(openFileDialog1.FileName);
-				string tmpnam = " ";
+				string lastSection = " ";
 				// The range is deleted before the first line is read.
 				button2_Click(sender, e);
 				// The reader is closed when the loop ends, or when a line's upload throws.
 				using (tr)
 				for (Int64 i = 1; i <= linecount; i++)
 				{
-					string test = tr.ReadLine();
-					if (test != "" & test.Length > 4)
+					string line = tr.ReadLine();
+					if (line != "" & line.Length > 4)
 					{
-						switch (test[0])
+						switch (line[0])
 						{
 							case '0':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 
 												}
@@ -414,19 +414,19 @@ namespace alllogfile
 								}
 								break;
 							case '1':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 
 												}
@@ -436,19 +436,19 @@ namespace alllogfile
 								}
 								break;
 							case '2':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 												}
 											}
@@ -458,19 +458,19 @@ namespace alllogfile
 								}
 								break;
 							case '3':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 												}
 											}
@@ -479,19 +479,19 @@ namespace alllogfile
 								}
 								break;
 							case '4':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 												}
 											}
@@ -500,19 +500,19 @@ namespace alllogfile
 								}
 								break;
 							case '5':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 												}
 											}
@@ -521,19 +521,19 @@ namespace alllogfile
 								}
 								break;
 							case '6':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 												}
 											}
@@ -542,19 +542,19 @@ namespace alllogfile
 								}
 								break;
 							case '7':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 												}
 											}
@@ -563,19 +563,19 @@ namespace alllogfile
 								}
 								break;
 							case '8':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 												}
 											}
@@ -584,19 +584,19 @@ namespace alllogfile
 								}
 								break;
 							case '9':
-								if (test[4] != ':' && test.Length > 12)
+								if (line[4] != ':' && line.Length > 12)
 								{
-									if (test.Substring(10, 3) != "000")
+									if (line.Substring(10, 3) != "000")
 									{
-										if (test[10] != 'E')
+										if (line[10] != 'E')
 										{
-											if (test.Substring(10, 3) != "999")
+											if (line.Substring(10, 3) != "999")
 											{
-												if (test.Substring(10, 3) != "255")
+												if (line.Substring(10, 3) != "255")
 												{
-													if (bool1)
+													if (inSection)
 													{
-														get_traffic(test);
+														get_traffic(line);
 													}
 												}
 											}
@@ -606,34 +606,34 @@ namespace alllogfile
 								break;
 							default: // the first part
 								{
-									if ((test[0] != 'a') & (test[0] != 'b') & (test[0] != 'c'))
+									if ((line[0] != 'a') & (line[0] != 'b') & (line[0] != 'c'))
 									{
-										if (test.Length > 5)
+										if (line.Length > 5)
 										{
-											if (test[5] == ':')
+											if (line[5] == ':')
 											{
-												if (test.Substring(0, 5) != tmpnam)
+												if (line.Substring(0, 5) != lastSection)
 												{
-													if ((test.Substring(0, 5) == textBox2.Text))
+													if ((line.Substring(0, 5) == textBox2.Text))
 													{
-														bool1 = true;
+														inSection = true;
 														this.Visible = false;
-														tmpnam = test.Substring(0, 5);
-														textBox3.Text += test + "\r\n";
+														lastSection = line.Substring(0, 5);
+														textBox3.Text += line + "\r\n";
 													}
 													else
 													{
-														bool1 = false;
+														inSection = false;
 													}
 												}
 											}
 										}
 									}
-									if (bool1)
+									if (inSection)
 									{ //check number of the user
-										if (test[0] == 'a')
+										if (line[0] == 'a')
 											indiq = 1;
-										if (test[0] == 'b')
+										if (line[0] == 'b')
 											indiq = 2;
 
 									}
@@ -667,7 +667,7 @@ namespace alllogfile
 				Sleep(1000);
 				TextReader tr = new StreamReader(@file);
 				Int64 linecount = CountLinesInFile(@file);
-				string tmpnam = " ";
+				string lastSection = " ";
 				// The bar's range is one step per thousand lines, and it advances one step every
 				// thousand lines.
 				int max1 = Convert.ToInt32((linecount / 1000));
@@ -677,31 +677,31 @@ namespace alllogfile
 				using (tr)
 				for (Int64 i = 1; i <= linecount; i++)
 				{
-					string test = tr.ReadLine();
+					string line = tr.ReadLine();
 					if (i % 1000 == 0)
 						progressBar1.Value += 1;
-					if (test != "" & test.Length > 4)
+					if (line != "" & line.Length > 4)
 					{
-						switch (test[0])
+						switch (line[0])
 						{
 							case '0':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
 									// Characters 10 to 12 are read below, so shorter data lines
 									// are passed over here.
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -711,21 +711,21 @@ namespace alllogfile
 								}
 								break;
 							case '1':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -735,21 +735,21 @@ namespace alllogfile
 								}
 								break;
 							case '2':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -759,21 +759,21 @@ namespace alllogfile
 								}
 								break;
 							case '3':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -783,21 +783,21 @@ namespace alllogfile
 								}
 								break;
 							case '4':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -807,21 +807,21 @@ namespace alllogfile
 								}
 								break;
 							case '5':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -831,21 +831,21 @@ namespace alllogfile
 								}
 								break;
 							case '6':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -855,21 +855,21 @@ namespace alllogfile
 								}
 								break;
 							case '7':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -879,21 +879,21 @@ namespace alllogfile
 								}
 								break;
 							case '8':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -903,21 +903,21 @@ namespace alllogfile
 								}
 								break;
 							case '9':
-								if (test[4] != ':')
+								if (line[4] != ':')
 								{
-									if (test.Length > 12)
+									if (line.Length > 12)
 									{
-										if (test.Substring(10, 3) != "000")
+										if (line.Substring(10, 3) != "000")
 										{
-											if (test[10] != 'E')
+											if (line[10] != 'E')
 											{
-												if (test.Substring(10, 3) != "999")
+												if (line.Substring(10, 3) != "999")
 												{
-													if (test.Substring(10, 3) != "255")
+													if (line.Substring(10, 3) != "255")
 													{
-														if (bool1)
+														if (inSection)
 														{
-															get_traffic(test);
+															get_traffic(line);
 														}
 													}
 												}
@@ -931,31 +931,31 @@ namespace alllogfile
 									// A header line starts with neither a digit nor 'a', 'b' or
 									// 'c' and has ':' at index 5. Its first five characters name a
 									// section.
-									if ((test[0] != 'a') & (test[0] != 'b') & (test[0] != 'c'))
+									if ((line[0] != 'a') & (line[0] != 'b') & (line[0] != 'c'))
 									{
-										if (test.Length > 5)
+										if (line.Length > 5)
 										{
-											if (test[5] == ':')
+											if (line[5] == ':')
 											{
 												// A header equal to the last matched one is ignored,
 												// so the section stays active.
-												if (test.Substring(0, 5) != tmpnam)
+												if (line.Substring(0, 5) != lastSection)
 												{
 													// Uploads are enabled only inside the section whose
 													// name equals textBox2. Any other header switches
 													// them off until a matching one appears.
-													if ((test.Substring(0, 5) == textBox2.Text))
+													if ((line.Substring(0, 5) == textBox2.Text))
 													{
-														bool1 = true;
-														tmpnam = test.Substring(0, 5);
+														inSection = true;
+														lastSection = line.Substring(0, 5);
 														this.Visible = false;
 														Form f = new Form2();
 														f.Show();
-														textBox3.Text += test + "\r\n";
+														textBox3.Text += line + "\r\n";
 													}
 													else
 													{
-														bool1 = false;
+														inSection = false;
 													}
 												}
 											}
@@ -964,11 +964,11 @@ namespace alllogfile
 								}
 								// This check runs for every non-digit line while a section is
 								// active, whether or not the line was a header.
-								if (bool1)
+								if (inSection)
 								{ //check number of the user
-									if (test[0] == 'a')
+									if (line[0] == 'a')
 										indiq = 1;
-									if (test[0] == 'b')
+									if (line[0] == 'b')
 										indiq = 2;
 									// Every hundredth line in an active section adds an extra busy
 									// wait.
