@@ -21,15 +21,15 @@ namespace alllogfile
 		/// own connection.
 		/// </summary>
 		private SqlConnection con;
-		private SqlCommand command1;
+		private SqlCommand command;
 		private int rows1;
 		internal bool Auto = false;
-		private string connect1 = ConfigurationManager.ConnectionStrings["etaltator"].ConnectionString;
+		private string connectionString = ConfigurationManager.ConnectionStrings["etaltator"].ConnectionString;
 		private int indiq = 1;
 		/// <summary>
 		/// This is the fixed log path read by Run.
 		/// </summary>
-		private string @file = "C:\\Program Files\\TaltaTor\\LOG.ALL";
+		private string logFile = "C:\\Program Files\\TaltaTor\\LOG.ALL";
 		/******END VAR******/
 
 		public Form1()
@@ -53,10 +53,10 @@ namespace alllogfile
 			return count;
 		}
 
-		//get date by julin
-		private string getdate(string julin)
+		//get date by julian day
+		private string getdate(string julian)
 		{
-			int da = Convert.ToInt32(julin);
+			int da = Convert.ToInt32(julian);
 			da++;
 			if (da <= 31)
 				date = ("01" + "/" + Convert.ToString(da) + "/" + textBox2.Text.Substring(1, 4) + " ");
@@ -198,27 +198,27 @@ namespace alllogfile
 			string[] split = trafline.Split(new Char[] { '\t' });
 			// The built date string is parsed later with Convert.ToDateTime under the current
 			// culture.
-			Update_databd(connect1, dl.Text, sh.Text, getdate(split[0]) + split[1], dateTimePicker1.Text, split[2]);
+			Update_databd(connectionString, dl.Text, sh.Text, getdate(split[0]) + split[1], dateTimePicker1.Text, split[2]);
 		}
 
 		private void Delete_databd(string connect, string dealer_id, string showroom_id, string date, string dateend)
 		{
 			con = new SqlConnection(connect);
-			command1 = new SqlCommand("delete_trafic_auto", con);
-			command1.CommandType = CommandType.StoredProcedure;
-			command1.Parameters.Add("@dealer_id", SqlDbType.Int).Value = Convert.ToInt32(dealer_id);
-			command1.Parameters.Add("@showroom_id", SqlDbType.Int).Value = Convert.ToInt32(showroom_id);
-			command1.Parameters.Add("@StartDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(date);
-			command1.Parameters.Add("@EndDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(dateend);
+			command = new SqlCommand("delete_trafic_auto", con);
+			command.CommandType = CommandType.StoredProcedure;
+			command.Parameters.Add("@dealer_id", SqlDbType.Int).Value = Convert.ToInt32(dealer_id);
+			command.Parameters.Add("@showroom_id", SqlDbType.Int).Value = Convert.ToInt32(showroom_id);
+			command.Parameters.Add("@StartDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(date);
+			command.Parameters.Add("@EndDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(dateend);
 			// The delete gets a longer timeout than a single upload (180 s against 100 s).
-			command1.CommandTimeout = 180;
+			command.CommandTimeout = 180;
 			con.Open();
 			// A connection or procedure error propagates out of the click handler that called
 			// this, after the connection is closed.
 			int rows;
 			try
 			{
-				rows = command1.ExecuteNonQuery();
+				rows = command.ExecuteNonQuery();
 			}
 			finally
 			{
@@ -247,17 +247,17 @@ namespace alllogfile
 				{
 					con = new SqlConnection(connect);
 					//setup store procedure
-					command1 = new SqlCommand("update_traffic1_auto", con);
-					command1.CommandType = CommandType.StoredProcedure;
+					command = new SqlCommand("update_traffic1_auto", con);
+					command.CommandType = CommandType.StoredProcedure;
 					//add parameter
-					command1.Parameters.Add("@dealer_id", SqlDbType.Int).Value = Convert.ToInt32(dealer_id);
-					command1.Parameters.Add("@showroom_id", SqlDbType.Int).Value = Convert.ToInt32(showroom_id);
-					command1.Parameters.Add("@StartDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(date);
-					command1.Parameters.Add("@count", SqlDbType.Int).Value = Convert.ToInt32(value);
+					command.Parameters.Add("@dealer_id", SqlDbType.Int).Value = Convert.ToInt32(dealer_id);
+					command.Parameters.Add("@showroom_id", SqlDbType.Int).Value = Convert.ToInt32(showroom_id);
+					command.Parameters.Add("@StartDATE", SqlDbType.DateTime).Value = Convert.ToDateTime(date);
+					command.Parameters.Add("@count", SqlDbType.Int).Value = Convert.ToInt32(value);
 					// indiq holds 1 or 2, set by the last 'a' or 'b' line seen in the active
 					// section.
-					command1.Parameters.Add("@indiq", SqlDbType.Int).Value = Convert.ToInt32(indiq);
-					command1.CommandTimeout = 100;
+					command.Parameters.Add("@indiq", SqlDbType.Int).Value = Convert.ToInt32(indiq);
+					command.CommandTimeout = 100;
 					// A failed call closes the connection and, after a busy wait, is tried again,
 					// unless the server rejected the call itself (severity 16 or lower, such as a
 					// missing procedure or a bad parameter): that error comes back on every retry,
@@ -268,7 +268,7 @@ namespace alllogfile
 						{
 							//connect DB for insert
 							con.Open();
-							rows = command1.ExecuteNonQuery();
+							rows = command.ExecuteNonQuery();
 							con.Close();
 						}
 						catch (Exception ex)
@@ -309,8 +309,8 @@ namespace alllogfile
 			sh.Text = ini.GetSetting("Showroom Details", "Showroom");
 			if (Auto)
 			{
-				TextReader tr = new StreamReader(@file);
-				Int64 linecount = CountLinesInFile(@file);
+				TextReader tr = new StreamReader(logFile);
+				Int64 linecount = CountLinesInFile(logFile);
 				string lastSection = " ";
 				// The reader is closed when the loop ends, or when a line's upload throws.
 				using (tr)
@@ -652,7 +652,7 @@ namespace alllogfile
 
 		private void button2_Click(object sender, EventArgs e)
 		{
-			Delete_databd(connect1, dl.Text, sh.Text, dateTimePicker2.Text, dateTimePicker1.Text);
+			Delete_databd(connectionString, dl.Text, sh.Text, dateTimePicker2.Text, dateTimePicker1.Text);
 		}
 
 		/// <summary>
@@ -661,12 +661,12 @@ namespace alllogfile
 		/// </summary>
 		private void button3_Click(object sender, EventArgs e)
 		{
-			if (File.Exists(@file))
+			if (File.Exists(logFile))
 			{
 				button2_Click(sender, e);
 				Sleep(1000);
-				TextReader tr = new StreamReader(@file);
-				Int64 linecount = CountLinesInFile(@file);
+				TextReader tr = new StreamReader(logFile);
+				Int64 linecount = CountLinesInFile(logFile);
 				string lastSection = " ";
 				// The bar's range is one step per thousand lines, and it advances one step every
 				// thousand lines.
