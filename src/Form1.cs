@@ -22,7 +22,6 @@ namespace alllogfile
 		/// </summary>
 		private SqlConnection con;
 		private SqlCommand command;
-		private int rows1;
 		internal bool Auto = false;
 		private string connectionString = ConfigurationManager.ConnectionStrings["etaltator"].ConnectionString;
 		private int indiq = 1;
@@ -194,8 +193,7 @@ namespace alllogfile
 		/// </summary>
 		private void get_traffic(string traffic)
 		{
-			string trafline = traffic;
-			string[] split = trafline.Split(new Char[] { '\t' });
+			string[] split = traffic.Split(new Char[] { '\t' });
 			// The built date string is parsed later with Convert.ToDateTime under the current
 			// culture.
 			Update_databd(connectionString, dl.Text, sh.Text, getdate(split[0]) + split[1], dateTimePicker1.Text, split[2]);
@@ -256,7 +254,7 @@ namespace alllogfile
 					command.Parameters.Add("@count", SqlDbType.Int).Value = Convert.ToInt32(value);
 					// indiq holds 1 or 2, set by the last 'a' or 'b' line seen in the active
 					// section.
-					command.Parameters.Add("@indiq", SqlDbType.Int).Value = Convert.ToInt32(indiq);
+					command.Parameters.Add("@indiq", SqlDbType.Int).Value = indiq;
 					command.CommandTimeout = 100;
 					// A failed call closes the connection and, after a busy wait, is tried again,
 					// unless the server rejected the call itself (severity 16 or lower, such as a
@@ -670,8 +668,7 @@ namespace alllogfile
 				string lastSection = " ";
 				// The bar's range is one step per thousand lines, and it advances one step every
 				// thousand lines.
-				int max1 = Convert.ToInt32((linecount / 1000));
-				progressBar1.Maximum = Convert.ToInt32(max1);
+				progressBar1.Maximum = Convert.ToInt32(linecount / 1000);
 				progressBar1.Minimum = 0;
 				// The reader is closed when the loop ends, or when a line's upload throws.
 				using (tr)
@@ -949,8 +946,7 @@ namespace alllogfile
 														inSection = true;
 														lastSection = line.Substring(0, 5);
 														this.Visible = false;
-														Form f = new Form2();
-														f.Show();
+														new Form2().Show();
 														textBox3.Text += line + "\r\n";
 													}
 													else
